@@ -4,6 +4,13 @@ using UnityEngine;
 [Serializable]
 public partial class camRot : MonoBehaviour
 {
+	public Transform target;
+	public float xSpeed, ySpeed, distanceMin, distanceMax, scrollSpeed, x, y, distanceInitial, distanceCurrent;
+	public int yMinLimit, yMaxLimit;
+	public Rect TouchArea;
+	public Vector2 startPos;
+	public bool right, left, upperRight, upperLeft;
+	public Matrix4x4 calibrationMatrix;
 	public camRot()
 	{
 		xSpeed = 50f;
@@ -132,15 +139,13 @@ transform.position = position;
 
 	public static float ClampAngle(float angle, float min, float max)
 	{
-		// This shifts by 180, not 360, so an angle of -190 becomes -10 before the limits are
-		// applied.
 		if (!(angle >= -180))
 {
-angle += 180;
+angle += 360;
 }
 if (!(angle <= 180))
 {
-angle -= 180;
+angle -= 360;
 }
 return Mathf.Clamp(angle, min, max);
 	}
