@@ -139,11 +139,11 @@ transform.position = position;
 
 	public static float ClampAngle(float angle, float min, float max)
 	{
-		if (!(angle >= -180))
+		if (angle < -180)
 {
 angle += 360;
 }
-if (!(angle <= 180))
+if (angle > 180)
 {
 angle -= 360;
 }
