@@ -120,13 +120,13 @@ x -= 0.25f;
 distanceCurrent -= Input.GetAxis("Mouse ScrollWheel") * scrollSpeed;
 if (Input.touchCount > 1)
 {
-var zero = Input.GetTouch(0);
-var one = Input.GetTouch(1);
-var touchDeltaMag = zero.position - one.position;
+var touchZero = Input.GetTouch(0);
+var touchOne = Input.GetTouch(1);
+var touchDelta = touchZero.position - touchOne.position;
 // Previous finger positions are rebuilt from deltaPosition; spreading the fingers apart makes the
 // gap grow and the camera zoom in, at half a unit of distance per pixel.
-var prevTouchDeltaMag = zero.position - zero.deltaPosition - (one.position - one.deltaPosition);
-distanceCurrent -= (touchDeltaMag.magnitude - prevTouchDeltaMag.magnitude) / 2;
+var prevTouchDelta = touchZero.position - touchZero.deltaPosition - (touchOne.position - touchOne.deltaPosition);
+distanceCurrent -= (touchDelta.magnitude - prevTouchDelta.magnitude) / 2;
 }
 distanceCurrent = Mathf.Clamp(distanceCurrent, distanceMin, distanceMax);
 y = ClampAngle(y, yMinLimit, yMaxLimit);
