@@ -154,7 +154,7 @@ return Mathf.Clamp(angle, min, max);
 	{
 var accel = Input.acceleration;
 var quaternion = Quaternion.FromToRotation(new Vector3(352.1544f, 0, 0), accel);
-var matrix = Matrix4x4.TRS(Vector3.zero, quaternion, new Vector3(1, 1, 1));
+var matrix = Matrix4x4.TRS(Vector3.zero, quaternion, Vector3.one);
 calibrationMatrix = matrix.inverse;
 	}
 
